@@ -8,7 +8,7 @@ using Mono.Data.Sqlite;
 /// <summary>
 /// Keeps one persistent player record across scenes and writes level progress to SQLite.
 /// </summary>
-public class Usuario : MonoBehaviour {
+public partial class Usuario : MonoBehaviour {
 
 
 	public static Usuario usuario;
