@@ -15,6 +15,16 @@ static class Escenas
         Escena("usuarios", Perfiles);
         Escena("intro", Historia);
         Escena("menu", Menu);
+        Escena("juego1", Juego1);
+        Escena("juego2", Juego2);
+        Escena("juego3", Juego3);
+        Escena("juego4", Juego4);
+        Escena("juego5", Juego5);
+        Escena("preguntas1", Preguntas<preguntas1>);
+        Escena("preguntas2", Preguntas<preguntas2>);
+        Escena("preguntas3", Preguntas<preguntas3>);
+        Escena("preguntas4", Preguntas<preguntas4>);
+        Escena("preguntas5", Preguntas<preguntas5>);
         Escena("s_preguntas1", Resultado<s_pre1>);
         Escena("s_preguntas2", Resultado<s_pre2>);
         Escena("s_preguntas3", Resultado<s_pre3>);
@@ -105,6 +115,123 @@ static class Escenas
         Boton("salir", null, m.salir, "Salir");
     }
 
+    static void Juego1()
+    {
+        juego1 juego = Objeto("juego").AddComponent<juego1>();
+        for (int i = 1; i <= 59; i++) Boton("palabra" + i, null, null, "");
+        Comunes(juego, 3, 2, "tiempoText", "mensajeText", "puntosText");
+        juego.barraEstrellas = Imagen("barraEstrellas", null, "estrellas").gameObject;
+    }
+
+    /// <summary> Each tile sits in its slot, under the container, under "Canvas". </summary>
+    static void Juego2()
+    {
+        GameObject canvas = Objeto("Canvas");
+        Inventario inventario = canvas.AddComponent<Inventario>();
+        canvas.AddComponent<juego2>();
+        GameObject slots = Objeto("slots", canvas);
+        Poner(inventario, "slots", slots.transform);
+        inventario.numerosText = new Text[8];
+        for (int i = 1; i <= 8; i++)
+        {
+            GameObject slot = Objeto("slot" + i, slots);
+            slot.AddComponent<Slot>();
+            slot.transform.position = new Vector2(100 * i, 0);
+            GameObject numero = Objeto("numero" + i, slot);
+            DragObejto arrastre = numero.AddComponent<DragObejto>();
+            numero.AddComponent<CanvasGroup>();
+            inventario.numerosText[i - 1] = Texto("Text", numero);
+            arrastre.cruz = Imagen("cruz", numero, "cruz").gameObject;
+            arrastre.visto = Imagen("visto", numero, "visto").gameObject;
+        }
+        inventario.botonGO = Boton("listo", canvas, inventario.verificar, "Listo").gameObject;
+        Comunes(inventario, 0, 2, "inventarioTexto", "tiempoText");
+    }
+
+    static void Juego3()
+    {
+        juego3 juego = Objeto("juego").AddComponent<juego3>();
+        juego.objetos = Figuras("pez", 21, null);
+        juego.imagenes = Sprites(21);
+        juego.muestra = Imagen("muestra", null, null).gameObject;
+        Comunes(juego, 3, 3, "mensaje", "PuntajeText", "tiempoText");
+    }
+
+    static void Juego4()
+    {
+        juego4 juego = Objeto("juego").AddComponent<juego4>();
+        juego.objetos = Figuras("boton", 5, null);
+        Comunes(juego, 2, 3, "mensaje", "PuntajeText", "tiempoText");
+    }
+
+    /// <summary> panel1 holds the objects to find, panel2 the samples to remember. </summary>
+    static void Juego5()
+    {
+        juego5 juego = Objeto("juego").AddComponent<juego5>();
+        juego.panel1 = Objeto("panel1");
+        juego.objetos = Figuras("ima", 27, juego.panel1);
+        juego.imagenes = Sprites(27);
+        juego.panel2 = Objeto("panel2");
+        juego.muestra = Enumerable.Range(1, 10).Select(i => Imagen("muestra" + i, juego.panel2, null).gameObject).ToArray();
+        juego.tiempoMuestraText = Texto("tiempoMuestraText");
+        Comunes(juego, 3, 3, "mensaje", "PuntajeText", "tiempoText");
+    }
+
+    /// <summary>
+    /// What the games share: the named Texts, the lives vida1 and up, the timer bar barra, and an
+    /// AudioSource with its clips.
+    /// </summary>
+    static void Comunes(MonoBehaviour juego, int vidas, int sonidos, params string[] textos)
+    {
+        foreach (string texto in textos) Poner(juego, texto, Texto(texto));
+        for (int i = 1; i <= vidas; i++) Imagen("vida" + i, null, "vida");
+        Poner(juego, "barra", Imagen("barra", null, "barra").gameObject);
+        juego.gameObject.AddComponent<AudioSource>();
+        Poner(juego, "audios", Clips(sonidos));
+    }
+
+    /// <summary> Buttons with an Image each, a hundred units apart. </summary>
+    static GameObject[] Figuras(string nombre, int cantidad, GameObject padre)
+    {
+        GameObject[] figuras = new GameObject[cantidad];
+        for (int i = 0; i < cantidad; i++)
+        {
+            figuras[i] = Boton(nombre + (i + 1), padre, null, null).gameObject;
+            figuras[i].AddComponent<Image>();
+            figuras[i].transform.position = new Vector2(100 * i, 0);
+        }
+        return figuras;
+    }
+
+    static Sprite[] Sprites(int cantidad)
+    {
+        return Enumerable.Range(1, cantidad).Select(i => new Sprite { name = "imagen" + i }).ToArray();
+    }
+
+    static AudioClip[] Clips(int cantidad)
+    {
+        return new[] { "bien", "mal", "gano" }.Take(cantidad).Select(n => new AudioClip { name = n }).ToArray();
+    }
+
+    /// <summary> res1 holds the right answer; res1 to res3 are also boton1 to boton3. </summary>
+    static void Preguntas<T>() where T : MonoBehaviour, new()
+    {
+        T preguntas = Objeto("preguntas").AddComponent<T>();
+        Poner(preguntas, "pregunta_text", Texto("pregunta_text"));
+        string[] respuestas = { "clicCorrecto", "clicIncorrecto1", "clicIncorrecto2" };
+        for (int i = 1; i <= 3; i++)
+        {
+            Button boton = Boton("res" + i, null, Metodo(preguntas, respuestas[i - 1]), null);
+            boton.transform.position = new Vector2(0, -100 * i);
+            Poner(preguntas, "boton" + i, boton);
+            Poner(preguntas, "res" + i + "_text", Texto("res" + i + "_text", boton.gameObject));
+        }
+        Poner(preguntas, "visto", Imagen("visto", null, "visto").gameObject);
+        Poner(preguntas, "cruz", Imagen("cruz", null, "cruz").gameObject);
+        preguntas.gameObject.AddComponent<AudioSource>();
+        Poner(preguntas, "audios", Clips(2));
+    }
+
     /// <summary> A quiz's result screen, with the buttons of cambioEscena. </summary>
     static void Resultado<T>() where T : MonoBehaviour, new()
     {
@@ -120,7 +247,7 @@ static class Escenas
         cambioEscena cambio = Objeto("cambioEscena").AddComponent<cambioEscena>();
         foreach (MethodInfo metodo in typeof(cambioEscena).GetMethods(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
         {
-            Boton(metodo.Name, null, Metodo(cambio, metodo.Name), metodo.Name);
+            Boton(metodo.Name, null, Metodo(cambio, metodo.Name), null);
         }
     }
 

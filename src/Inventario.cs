@@ -117,8 +117,8 @@ public class Inventario : MonoBehaviour, IHasChanged
             tiempo -= Time.deltaTime;
             tiempoInt = (int)tiempo;
             tiempoText.text = tiempoInt.ToString();
-            // escala is worked out here but never applied to barra in this class.
             escala = tiempoInt * incrementoTiempo;
+            barra.transform.localScale = new Vector2(escala, 1);
 
             // Because of the int truncation, this fires while 0.x seconds are still left. After it
             // fires, activo is false, so it fires only once.
