@@ -58,26 +58,26 @@ public class cambioEscena : MonoBehaviour
 
     public void s_juego1()
     {
-        SceneManager.LoadScene("s_Juego1");
+        SceneManager.LoadScene("s_juego1");
     }
 
     public void s_juego2()
     {
-        SceneManager.LoadScene("s_Juego2");
+        SceneManager.LoadScene("s_juego2");
     }
 
     public void s_juego3()
     {
-        SceneManager.LoadScene("s_Juego3");
+        SceneManager.LoadScene("s_juego3");
     }
 
     public void s_juego4()
     {
-        SceneManager.LoadScene("s_Juego4");
+        SceneManager.LoadScene("s_juego4");
     }
     public void s_juego5()
     {
-        SceneManager.LoadScene("s_Juego5");
+        SceneManager.LoadScene("s_juego5");
     }
 
     public void preguntas1()

@@ -39,9 +39,10 @@ namespace UnityEngine
             escenas.Add(new KeyValuePair<string, Action>(nombre, construir));
         }
 
+        /// <summary> A scene's name matches whatever its case. </summary>
         internal static void Cargar(string nombre)
         {
-            int indice = escenas.FindIndex(e => e.Key == nombre);
+            int indice = escenas.FindIndex(e => string.Equals(e.Key, nombre, StringComparison.OrdinalIgnoreCase));
             if (indice < 0) Console.WriteLine("La escena '" + nombre + "' no está registrada.");
             else Cargar(indice);
         }
