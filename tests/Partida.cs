@@ -42,6 +42,12 @@ public abstract class Partida : IDisposable
         Abrir(null, "clic nuevo", "escribir usuarioNuevo " + nombre, "clic crear");
     }
 
+    /// <summary> A new run that loads a saved profile and continues with it. </summary>
+    protected string Entrar(string nombre)
+    {
+        return Abrir(null, "clic continuar", "escribir usuarioContinuar " + nombre, "clic buscar", "clic btn_continuar1");
+    }
+
     protected static bool Visible(string nombre)
     {
         return GameObject.Find(nombre);
