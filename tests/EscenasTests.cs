@@ -28,7 +28,7 @@ public class EscenasTests : Partida
     public void ElMenuHabilitaHastaElSiguienteNivelConSusEstrellas()
     {
         Crear("Ana");
-        Consulta("UPDATE usuarios SET nivel = 2, nivel1 = 1, nivel2 = 1");
+        Consulta("UPDATE usuarios SET nivel = @nivel, nivel1 = @nivel1, nivel2 = @nivel2", "@nivel", 2, "@nivel1", 1, "@nivel2", 1);
         string visto = Entrar("Ana") + Jugar("ver");
 
         Assert.Contains("juego3/boton: [botón]", visto);
@@ -44,7 +44,7 @@ public class EscenasTests : Partida
     public void ElMenuEnElUltimoNivelMuestraLosCincoNiveles()
     {
         Crear("Ana");
-        Consulta("UPDATE usuarios SET nivel = 5, nivel5 = 1");
+        Consulta("UPDATE usuarios SET nivel = @nivel, nivel5 = @nivel5", "@nivel", 5, "@nivel5", 1);
         string visto = Entrar("Ana") + Jugar("ver");
 
         Assert.Contains("juego5/boton: [botón]", visto);

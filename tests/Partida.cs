@@ -58,13 +58,16 @@ public abstract class Partida : IDisposable
         return GameObject.Find(nombre).GetComponent<T>();
     }
 
-    protected object Consulta(string sql)
+    /// <summary> Runs the statement with its values bound as parameters, given as name, value, name, value. </summary>
+    protected object Consulta(string sql, params object[] parametros)
     {
         using (SqliteConnection conexion = new SqliteConnection("URI=file:" + carpeta + "/DB_usuarios.db"))
         {
             conexion.Open();
             SqliteCommand comando = conexion.CreateCommand();
             comando.CommandText = sql;
+            for (int i = 0; i < parametros.Length; i += 2)
+                comando.Parameters.AddWithValue((string)parametros[i], parametros[i + 1]);
             return comando.ExecuteScalar();
         }
     }

@@ -24,7 +24,7 @@ public class PerfilesTests : Partida
 
         Assert.Equal("Usuario creado con éxito, presione el boton continuar.", Componente<UnityEngine.UI.Text>("mensajeCrear").text);
         Assert.True(Visible("btn_continuar2"));
-        Assert.Equal(1L, Consulta("SELECT COUNT(*) FROM usuarios WHERE nombre = 'Ana'"));
+        Assert.Equal(1L, Consulta("SELECT COUNT(*) FROM usuarios WHERE nombre = @nombre", "@nombre", "Ana"));
         Assert.Equal("Ana", Usuario.usuario.nombre);
         Assert.Equal(Consulta("SELECT id FROM usuarios"), (long)Usuario.usuario.id);
 
@@ -39,7 +39,7 @@ public class PerfilesTests : Partida
     public void CargaUnPerfilGuardadoEnOtraPartidaYRechazaUnNombreDesconocido()
     {
         Crear("Ana");
-        Consulta("UPDATE usuarios SET nivel = 2, nivel1 = 1, puntos = 7");
+        Consulta("UPDATE usuarios SET nivel = @nivel, nivel1 = @nivel1, puntos = @puntos", "@nivel", 2, "@nivel1", 1, "@puntos", 7);
 
         Abrir(null, "clic continuar", "escribir usuarioContinuar Luis", "clic buscar");
         Assert.StartsWith("El nombre de usuario no existe", Componente<UnityEngine.UI.Text>("mensajeContinuar").text);
@@ -84,7 +84,7 @@ public class PerfilesTests : Partida
         Crear("Ana");
         Assert.Contains("== escena intro", Jugar("clic btn_continuar2"));
 
-        Consulta("UPDATE usuarios SET nivel = 1");
+        Consulta("UPDATE usuarios SET nivel = @nivel", "@nivel", 1);
         Abrir(null, "clic continuar", "escribir usuarioContinuar Ana", "clic buscar");
         Assert.Contains("== escena menu", Jugar("clic btn_continuar1"));
     }

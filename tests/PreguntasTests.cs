@@ -38,9 +38,9 @@ public class PreguntasTests : Partida
 
         Assert.Equal("s_preguntas" + n, UnityEngine.Motor.escena);
         Assert.True(Visible("pantallaBien"));
-        Assert.Equal(1L, Consulta("SELECT nivel" + n + " FROM usuarios WHERE nombre = 'Ana'"));
-        Assert.Equal((long)n, Consulta("SELECT nivel FROM usuarios WHERE nombre = 'Ana'"));
-        Assert.Equal(0L, Consulta("SELECT nivel + nivel" + n + " FROM usuarios WHERE nombre = 'Luis'"));
+        Assert.Equal(1L, Consulta("SELECT nivel" + n + " FROM usuarios WHERE nombre = @nombre", "@nombre", "Ana"));
+        Assert.Equal((long)n, Consulta("SELECT nivel FROM usuarios WHERE nombre = @nombre", "@nombre", "Ana"));
+        Assert.Equal(0L, Consulta("SELECT nivel + nivel" + n + " FROM usuarios WHERE nombre = @nombre", "@nombre", "Luis"));
 
         foreach (string partida in new[] { Jugar("clic menu", "ver"), Entrar("Ana") + Jugar("ver") })
         {
