@@ -51,7 +51,7 @@ public class DragObejto : MonoBehaviour, IBeginDragHandler, IDragHandler, IEndDr
     }
     public void OnDrag(PointerEventData eventData)
     {
-        if(inventario.activo){
+        if(inventario.activo && objetoArrastrado == gameObject){
             transform.position = Input.mousePosition;
         }
     }

@@ -35,8 +35,8 @@ public class Slot : MonoBehaviour, IDropHandler {
 	public void OnDrop (PointerEventData eventData)
 	{
 
-		// Drops are ignored while the inventory is inactive.
-		if (inventario.activo) {
+		// Drops are ignored while the inventory is inactive, or when no tile's drag began.
+		if (inventario.activo && DragObejto.objetoArrastrado) {
 		
 
 			if (!item) {

@@ -180,13 +180,13 @@ public class preguntas1: MonoBehaviour{
     }
     
     private void evaluar(){
-        // A pass sets nivel to 1, which makes the menu unlock the second level. usuario.actualizar
-        // records the result.
+        // A pass raises nivel to at least 1, which makes the menu unlock the second level; a higher
+        // nivel is kept. usuario.actualizar records the result.
         if(tt==3){
-            usuario.nivel=1;
+            usuario.nivel=System.Math.Max(usuario.nivel,1);
             usuario.nivel1=1;
             print("gano");
-            usuario.actualizar("nivel1","1","1");
+            usuario.actualizar("nivel1","1",usuario.nivel.ToString());
         }   
         // Reloads on pass or fail, so Start runs again with a fresh draw of questions.
         SceneManager.LoadScene("s_preguntas1");//recargamos la escena

@@ -177,13 +177,13 @@ public class preguntas2: MonoBehaviour{
     }
     
     private void evaluar(){
-        // All three answers must be correct. A pass sets nivel to 2 and the level-2 stars to 1, so
-        // the menu unlocks the third level.
+        // All three answers must be correct. A pass raises nivel to at least 2 and sets the level-2
+        // stars to 1, so the menu unlocks the third level.
         if(tt==3){
-            usuario.nivel=2;
+            usuario.nivel=System.Math.Max(usuario.nivel,2);
             usuario.nivel2=1;
             print("gano");
-            usuario.actualizar("nivel2","1","2");
+            usuario.actualizar("nivel2","1",usuario.nivel.ToString());
         }  
         // Reloading on every outcome restarts Start, which draws a new set of questions.
         SceneManager.LoadScene("s_preguntas2");//recargamos la escena

@@ -235,11 +235,11 @@ public class preguntas3 : MonoBehaviour {
 		// Only a perfect 3 of 3 marks the chapter passed and writes it to the database. Any other
 		// score just opens the result scene.
 		if (tt == 3) {
-			usuario.nivel = 3;
+			usuario.nivel = System.Math.Max (usuario.nivel, 3);
 			usuario.nivel3 = 1;
 			print ("gano");
 
-			usuario.actualizar ("nivel3", "1","3");
+			usuario.actualizar ("nivel3", "1",usuario.nivel.ToString ());
 		}
 		// The result scene reads usuario.nivel3 to choose between the pass and fail screens.
 		SceneManager.LoadScene ("s_preguntas3");

@@ -218,11 +218,11 @@ public class preguntas4 : MonoBehaviour {
 	private void evaluar(){
 		// Only a perfect score updates level 4 in memory and in the database.
 		if (tt == 3) {
-			usuario.nivel = 4;
+			usuario.nivel = System.Math.Max (usuario.nivel, 4);
 			usuario.nivel4 = 1;
 			print ("gano");
 
-			usuario.actualizar ("nivel4", "1","4");
+			usuario.actualizar ("nivel4", "1",usuario.nivel.ToString ());
 		}
 		// The result scene decides pass or fail from usuario.nivel4.
 		SceneManager.LoadScene ("s_preguntas4");

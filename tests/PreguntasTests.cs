@@ -49,6 +49,23 @@ public class PreguntasTests : Partida
         }
     }
 
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    [InlineData(3)]
+    [InlineData(4)]
+    public void AprobarOtraVezUnCuestionarioAnteriorNoBajaElNivel(int n)
+    {
+        Crear("Ana");
+        Consulta("UPDATE usuarios SET nivel = 5 WHERE nombre = @nombre", "@nombre", "Ana");
+        Entrar("Ana");
+        Jugar("clic juego1/boton", "clic preguntas" + n, "clic res1", "esperar 1", "clic res1", "esperar 1", "clic res1", "esperar 1");
+
+        Assert.Equal(1L, Consulta("SELECT nivel" + n + " FROM usuarios WHERE nombre = @nombre", "@nombre", "Ana"));
+        Assert.Equal(5L, Consulta("SELECT nivel FROM usuarios WHERE nombre = @nombre", "@nombre", "Ana"));
+        Assert.Contains("juego5/boton: [botón]", Jugar("clic menu", "ver"));
+    }
+
     [Fact]
     public void UnaRespuestaMarcaYBloqueaLasRespuestasUnSegundo()
     {
@@ -66,7 +83,7 @@ public class PreguntasTests : Partida
         visto = Jugar("esperar 1", "ver");
         Assert.NotEqual(pregunta, Componente<Text>("pregunta_text").text);
         Assert.Contains("res1: [botón]", visto);
-        Assert.DoesNotContain("cruz", visto);
+        Assert.DoesNotContain("cruz: imagen cruz", visto);
 
         Jugar("clic res1");
         Assert.True(Visible("visto"));

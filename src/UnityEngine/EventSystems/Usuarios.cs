@@ -77,8 +77,8 @@ public class Usuarios : MonoBehaviour {
     	string q_createTable = "CREATE TABLE IF NOT EXISTS usuarios (id INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT UNIQUE, nombre TEXT NOT NULL UNIQUE, puntos INTEGER DEFAULT 0, nivel INTEGER DEFAULT 0, nivel1 INTEGER DEFAULT 0, nivel2 INTEGER DEFAULT 0, nivel3 INTEGER DEFAULT 0, nivel4 INTEGER DEFAULT 0, nivel5 INTEGER DEFAULT 0)";
     	dbcmd.CommandText = q_createTable;
     	// A statement that returns no rows runs fine through ExecuteReader too; the reader is
-    	// never read or closed.
-    	dbcmd.ExecuteReader();
+    	// closed unread.
+    	dbcmd.ExecuteReader().Close();
     	dbcmd.Dispose();
         dbcmd = null;
         dbConnection.Close();
