@@ -254,8 +254,3 @@ public class Usuarios : MonoBehaviour {
 		return existeUsuario;
     }
 }
-namespace UnityEngine.EventSystems
-{
-    public interface IHasChanged : IEventSystemHandler
-    { void haCambiado(); }
-}

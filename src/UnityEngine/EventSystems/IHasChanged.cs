@@ -1,0 +1,5 @@
+namespace UnityEngine.EventSystems
+{
+    public interface IHasChanged : IEventSystemHandler
+    { void haCambiado(); }
+}
