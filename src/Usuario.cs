@@ -77,7 +77,7 @@ public partial class Usuario : MonoBehaviour {
 	/// Sets the named level column to the stars value and nivel to the active level, only on the
 	/// row matching id.
 	/// </summary>
-	public void actualizar(string nivel,string esterllas,string NivelActivo){
+	public void actualizar(string nivel,string estrellas,string NivelActivo){
 
 		
 		IDbConnection dbConnection = new SqliteConnection(conexion);
@@ -92,7 +92,7 @@ public partial class Usuario : MonoBehaviour {
 
 		IDbDataParameter pEstrellas = dbCommand.CreateParameter();
 		pEstrellas.ParameterName = "@estrellas";
-		pEstrellas.Value = esterllas ?? "";
+		pEstrellas.Value = estrellas ?? "";
 		dbCommand.Parameters.Add(pEstrellas);
 
 		IDbDataParameter pNivelActivo = dbCommand.CreateParameter();

@@ -20,7 +20,7 @@ public class Usuarios : MonoBehaviour {
 	public Text t_crearUsuario;
     /// <summary>cadena que guarda la contraseña introducida por el usuario tanto
     /// en buscar usuario como en nuevo usuario.</summary>
-    private string claverIntroducida;
+    private string claveIntroducida;
     /// <summary> cadena que guarda la contraseña que atoriza acciones importantes
     /// sobre la base de datos. </summary>
     public string clave;
@@ -146,17 +146,17 @@ public class Usuarios : MonoBehaviour {
     {
 		// Reads the first object named "InputField" in the scene; another object with that name
 		// earlier in the search would give a different text.
-		claverIntroducida = GameObject.Find ("InputField").GetComponent<InputField> ().text;
+		claveIntroducida = GameObject.Find ("InputField").GetComponent<InputField> ().text;
 
-        if (claverIntroducida == clave)
+        if (claveIntroducida == clave)
         {
             IDbConnection dbConnection = new SqliteConnection(conexion);
             dbConnection.Open();
             IDbCommand dbcmd = dbConnection.CreateCommand();
             // Deletes every row without dropping the table; AUTOINCREMENT ids keep growing and are
             // not reused after the wipe.
-            string q_crearUsuario = "DELETE FROM usuarios";
-            dbcmd.CommandText = q_crearUsuario;
+            string q_borrarUsuarios = "DELETE FROM usuarios";
+            dbcmd.CommandText = q_borrarUsuarios;
             dbcmd.ExecuteNonQuery();
             dbcmd.Dispose();
             dbcmd = null;

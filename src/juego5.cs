@@ -135,13 +135,13 @@ public class juego5 : MonoBehaviour
         {
             // This checks whether the clicked object is any of the 10 targets. Each clicked object
             // is destroyed, so it cannot score twice.
-            bool x = false;
+            bool encontrado = false;
             for(int i =0; i< 10; i++){
                 if (objeto == aBuscar[i]){
-                    x = true;
+                    encontrado = true;
                 }
             }
-            if (x == true){
+            if (encontrado == true){
                 tt++;
                 print("bien");
                 aSonar.clip = audios[0];
