@@ -75,7 +75,7 @@ public class Inventario : MonoBehaviour, IHasChanged
         c1 = new List<int>(new int[cantidad]);
         // This fills c1 with a permutation of 1..8. The list starts out as zeros, and since zero
         // is never drawn, the zeros do not block any draw.
-        for (int i = 0; i < 8; i++)
+        for (int i = 0; i < cantidad; i++)
         {
             //la iesima letra (en el contexto de este juego sus números asociados) de el cuadradito toma el valor del numero aleatorio generado
             numerosText[i].text = numeros[numero1, i];

@@ -59,7 +59,7 @@ public class juego1 : MonoBehaviour
         //generamos numeros aleatorios entre 1 a 59 y para evitar repeticiones se hace lo siguiente
         //"rellenar la lista con valores aleatorios sin repetir"
         //si el numero generado ya está en la lista se genera otro hasta encontrar uno que no esté
-        for (int i = 0; i < 59; i++)
+        for (int i = 0; i < cantidad; i++)
         {
             num = Random.Range(1, 60);//se genera el numero y se evalua si se repite
             while(c1.Contains(num))

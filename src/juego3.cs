@@ -77,7 +77,7 @@ public class juego3 : MonoBehaviour
         listNumbers = new List<int>(new int[cantidad]);
         // This builds a permutation of 1..21 that decides the order of targets. Only the first 10
         // are ever used, because the game ends at tt 10.
-        for(int i =0; i <21; i ++){
+        for(int i =0; i <cantidad; i ++){
             num =  Random.Range(1, 22);
             while(listNumbers.Contains(num))
                 num = Random.Range(1, 22);

@@ -74,7 +74,7 @@ public class juego5 : MonoBehaviour
         int num;
         int cantidad = 21;
         listNumbers = new List<int>(new int[cantidad]);
-        for(int i =0; i <21; i ++){//numeros no repetidos de 1 a 21
+        for(int i =0; i <cantidad; i ++){//numeros no repetidos de 1 a 21
             num =  Random.Range(1, 22);
             while(listNumbers.Contains(num))
                 num = Random.Range(1, 22);

@@ -71,7 +71,7 @@ public class preguntas1: MonoBehaviour{
         preguntasAleatorias = new List<int>(capacidad);
         // Draws three different row indices. Random.Range(int,int) excludes its upper bound, so
         // values are 0 to 9. The retry loop needs at least three rows to ever finish.
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < capacidad; i++) {
         //no se repiten 
         num=Random.Range(0, 10);
             while(preguntasAleatorias.Contains(num)){

@@ -71,7 +71,7 @@ public class preguntas2: MonoBehaviour{
         preguntasAleatorias = new List<int>(capacidad);
         // Picks three different rows from 0 to 9; the upper bound of Random.Range(int,int) is
         // exclusive. The retry loop only finishes while the table has at least three rows.
-        for (int i = 0; i < 3; i++) {
+        for (int i = 0; i < capacidad; i++) {
         //no se repiten 
         num=Random.Range(0, 10);
             while(preguntasAleatorias.Contains(num)){

@@ -96,7 +96,7 @@ public class preguntas3 : MonoBehaviour {
 		int len = 3;
 		// Filled with zeros first so indices 0 to 2 can be assigned directly.
 		preguntasAleatorias= new List<int>(new int[len]);
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < len; i++) {
 
 			// The int overload's upper bound is exclusive, so this picks a row from 0 to 9.
 			numero = Random.Range (0, 10);

@@ -86,7 +86,7 @@ public class preguntas4 : MonoBehaviour {
 		int numero;
 		int len = 3;
 		preguntasAleatorias= new List<int>(new int[len]);
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < len; i++) {
 
 			// Picks from 0 to 9 because the upper bound is exclusive.
 			numero = Random.Range (0, 10);

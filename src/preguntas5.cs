@@ -84,7 +84,7 @@ public class preguntas5 : MonoBehaviour {
 		int numero;
 		int len = 3;
 		preguntasAleatorias= new List<int>(new int[len]);
-		for (int i = 0; i < 3; i++) {
+		for (int i = 0; i < len; i++) {
 
 			// Random.Range(0, 10) returns 0 to 9.
 			numero = Random.Range (0, 10);
