@@ -1,4 +1,4 @@
-// Jobs 6 to 8: the story, the level menu and the scene buttons of cambioEscena.
+// The story, the level menu and the scene buttons of cambioEscena.
 using System.Reflection;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 9 to 13: the five mini-games, won and lost as a user plays them.
+// The five mini-games, won and lost as a user plays them.
 using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;

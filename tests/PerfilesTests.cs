@@ -1,4 +1,4 @@
-// Jobs 1 to 5, 16 and 17: the profile screen, its profiles in SQLite, continuing, one Usuario, quit.
+// The profile screen, its profiles in SQLite, continuing, one Usuario, quit.
 using System.IO;
 using UnityEngine;
 using Xunit;

@@ -1,4 +1,4 @@
-// Jobs 14 and 15: the chapter quizzes, progress saved to the player's row, and their result screens.
+// The chapter quizzes, progress saved to the player's row, and their result screens.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine.UI;
